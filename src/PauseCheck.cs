@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PauseCheck : MonoBehaviour {
+
+	public static bool paused;
+
+}
