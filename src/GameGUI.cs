@@ -36,6 +36,12 @@ public class GameGUI : MonoBehaviour {
 		AdsManager.Instance.HideBanner();
 		AdsManager.Instance.ShowBannerAtTop();
 
+		car1T = car1.transform;
+		car2T = car2.transform;
+		car3T = car3.transform;
+		car4T = car4.transform;
+		car5T = car5.transform;
+
 		// Every race starts on wheel steering; Controls switches it from here.
 		RCC_Settings.Instance.useAccelerometerForSteering = false;
 
