@@ -26,7 +26,7 @@ public class CompleteTrigger : MonoBehaviour {
 			// unchanged.
 			if(MenuGUI.levelNum ==1){
 
-				PlayerPrefs.SetInt("UnlockedLevel",2);
+				PlayerPrefs.SetInt("UnlockedLevels",2);
 				
 				
 			}
@@ -34,17 +34,17 @@ public class CompleteTrigger : MonoBehaviour {
 			
 			else if(MenuGUI.levelNum ==2){
 				
-				PlayerPrefs.SetInt("UnlockedLevel",3);	
+				PlayerPrefs.SetInt("UnlockedLevels",3);	
 			}
 			
 			else if(MenuGUI.levelNum ==3){
 				
-				PlayerPrefs.SetInt("UnlockedLevel",4);
+				PlayerPrefs.SetInt("UnlockedLevels",4);
 			}
 			
 			else if(MenuGUI.levelNum ==4){
 				
-				PlayerPrefs.SetInt("UnlockedLevel",5);	
+				PlayerPrefs.SetInt("UnlockedLevels",5);	
 			}
 
 
