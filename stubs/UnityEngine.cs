@@ -149,6 +149,10 @@ namespace UnityEngine {
 
 		public static void Save () {
 		}
+
+		public static void DeleteAll () {
+			values.Clear();
+		}
 	}
 
 	public static class Time {
