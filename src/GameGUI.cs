@@ -44,6 +44,7 @@ public class GameGUI : MonoBehaviour {
 
 		// Every race starts on wheel steering; Controls switches it from here.
 		RCC_Settings.Instance.useAccelerometerForSteering = false;
+		RCC_Settings.Instance.useSteeringWheelForSteering = true;
 
 		// timeScale is global and outlives a scene, so Resume clears any pause left over from the
 		// previous scene.

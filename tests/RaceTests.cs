@@ -97,6 +97,9 @@ public class RaceTests : GameTest {
 		Run("click Controls");
 		Assert.False(RCC_Settings.Instance.useAccelerometerForSteering);
 		Assert.True(RCC_Settings.Instance.useSteeringWheelForSteering);
+		Run("click Controls", "click Restart", "wait 0", "click Controls");
+		Assert.True(RCC_Settings.Instance.useAccelerometerForSteering);
+		Assert.False(RCC_Settings.Instance.useSteeringWheelForSteering);
 	}
 
 	[Fact]
